@@ -190,43 +190,43 @@ namespace Agilent.SA.Application.CDMA1XEVDO
             // SafeGet may return null, and the Value reads below do not check for it.
             IEnumParameter preDefinedIntervalOffsetParm = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Pre-Defined Interval/Offset");
 
-            if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.IdleSlot1)
+            if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Idle_Slot)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetIdleSlot1ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.IdleSlot2)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Idle_Slot_plus_Offset1)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetIdleSlot2ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.HalfSlot1)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Half_Slot)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetHalfSlot1ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.HalfSlot2)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Half_Slot_plus_Offset1)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetHalfSlot2ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Pilot1)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Pilot)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetPilot1ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Pilot2)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Pilot_plus_Offset1)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetPilot2ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Mac1)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.MAC)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetMac1ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Mac2)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.MAC_plus_Offset1)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetMac2ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Mac3)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.MAC_plus_Offset2)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetMac3ReadBack1");
             }
-            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.Mac4)
+            else if (((Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset)preDefinedIntervalOffsetParm.Value) == Enum_CDMA1XEVDO_Mode_PreDefinedIntervalOffset.MAC_plus_Offset3)
             {
                 _preDefinedIntervalOffsetButton.Readback1 = _res.GetString("PreDefinedIntervalOffsetMac4ReadBack1");
             }

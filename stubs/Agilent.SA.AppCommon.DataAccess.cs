@@ -1,0 +1,7 @@
+// Stand-in for the analyzer host framework, which cannot be had: written from the calls in src/.
+namespace Agilent.SA.AppCommon.DataAccess
+{
+    public interface ISaveRecallService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in for the analyzer host framework, which cannot be had: written from the calls in src/.
+namespace Agilent.SA.Application.ReconcileTypes
+{
+    public enum SoftKeyStates
+    {
+        Normal,
+        Checked
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the analyzer host framework, which cannot be had: written from the calls in src/.
+namespace Agilent.SA.Serialize
+{
+    public enum SaveRecallType
+    {
+        Normal,
+        Hardware,
+        None
+    }
+}
