@@ -1,6 +1,5 @@
 // Stand-in for the analyzer host framework, which cannot be had: written from the calls in src/.
 using System;
-using System.Collections.Generic;
 using Agilent.SA.InstInterfaces;
 
 namespace Common.DR
@@ -35,11 +34,8 @@ namespace Common.DR
 
     public class DependencyResolver
     {
-        private readonly List<DepInfo> m_infos = new List<DepInfo>();
-
         public void Add(DepInfo info)
         {
-            m_infos.Add(info);
         }
 
         public void Init()
