@@ -115,6 +115,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
 		{
 			if( disposing )
 			{
+				PanelBase.PanelInfoCreated -= new SoftPanelContainer.CreatePanelInfoEventHandler(OnPanelCreated);
 				if(components != null)
 					components.Dispose();
 			}

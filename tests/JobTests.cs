@@ -205,10 +205,14 @@ namespace Cdma1xevdoMode.Tests
         [Fact]
         public void J13_LeavingTheModeReleasesTheBufferAndUnhooksItsHandlers()
         {
+            var other = TestHost.Start();
             var host = TestHost.Start("WAV");
             host.Scpi(":FEED:DATA:STORe");
+            host.Scpi(":FEED:SOURce Inputs_IQ_Int16");
 
             host.Run("quit");
+
+            Assert.Equal("Capture Buffer", other.Type("io").Key("Data Source").SupplementalText);
 
             Assert.Null(host.Application.CaptureBuffer);
             host.Get<IEnumParameter<RadioDevice>>("Radio Device").Value = RadioDevice.MS;
