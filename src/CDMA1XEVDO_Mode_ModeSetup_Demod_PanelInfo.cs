@@ -123,7 +123,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
         /// </summary>
         private void On_PhysicalLayerSubType_ValueChanged(object sender, EventArgs e)
         {
-            ControlsHelper.SafeBeginInvoke((Control)ParentControl, new MethodInvoker(() => 
+            ControlsHelper.SafeBeginInvoke(ParentControl, new MethodInvoker(() => 
             {
                 Do_PhysicalLayerSubType_ValueChanged();
             }));

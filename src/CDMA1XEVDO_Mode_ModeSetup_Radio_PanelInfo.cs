@@ -112,7 +112,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
             {
                 // The indexer with a direct cast is used here, while SafeGet is used everywhere
                 // else. The null check only helps if the lookup returns null rather than throwing.
-                IEnumParameter<RadioDevice> deviceParm = (IEnumParameter<RadioDevice>)(object)_dataDictionary["Radio Device"];
+                IEnumParameter<RadioDevice> deviceParm = (IEnumParameter<RadioDevice>)_dataDictionary["Radio Device"];
                 if (deviceParm != null)
                     deviceParm.AfterValueChanged += this.On_Device_ValueChanged;
 

@@ -234,7 +234,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
 				// entry, and in that case no change listener is attached.
 				var PreDefinedIntervalOffset = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Pre-Defined Interval/Offset");
 				if( PreDefinedIntervalOffset != null )
-					((IDataObject)PreDefinedIntervalOffset).AfterValueChanged += new EventHandler(On_PreDefinedIntervalOffset_ValueChanged);
+					PreDefinedIntervalOffset.AfterValueChanged += new EventHandler(On_PreDefinedIntervalOffset_ValueChanged);
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
 			{
 				var PreDefinedIntervalOffset = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Pre-Defined Interval/Offset");
 				if( PreDefinedIntervalOffset != null )
-					((IDataObject)PreDefinedIntervalOffset).AfterValueChanged -= new EventHandler(On_PreDefinedIntervalOffset_ValueChanged);
+					PreDefinedIntervalOffset.AfterValueChanged -= new EventHandler(On_PreDefinedIntervalOffset_ValueChanged);
 			}
 		}
 

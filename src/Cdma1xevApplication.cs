@@ -269,8 +269,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
 
                 SetDefaultOrSelectedMeasurement(m_chp, measName);
             }
-            var container = this as IDataContainer;
-            m_data = container.DataDictionary;
+            m_data = DataDictionary;
 
             // this is needed in the DataCollector ops below, also by assoc state events, etc. 
             DataCollector.Collect(m_calcClimitsFail, this, false, ScpiExtender);  // add to UI so onSettingChanged fires
@@ -318,7 +317,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
                 zspanMode: OnOffAuto.Off);
 
             // add the meas to the base list
-            AddMeasurement((IMeasurement) m_chp);
+            AddMeasurement(m_chp);
 
         }
 
