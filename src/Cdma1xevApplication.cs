@@ -158,9 +158,7 @@ namespace Agilent.SA.Application.CDMA1XEVDO
         private bool IsBase()
         {
             // SafeGetValue reads the current radio device, and only Base counts as base.
-            var radio = DataDictionary.SafeGetValue<IEnumParameter<RadioDevice>>("Radio Device").Value;
-            var isBase = radio == RadioDevice.Base;
-            return isBase;
+            return DataDictionary.SafeGetValue<IEnumParameter<RadioDevice>>("Radio Device").Value == RadioDevice.Base;
         }
 
         public override void Initialize(IApplicationInfo appInfo, string measName)
@@ -703,10 +701,9 @@ namespace Agilent.SA.Application.CDMA1XEVDO
         private void DoPeriodicTrigOffsetReset()
         {
             var preMUIOffset = DataDictionary.SafeGet<ITimeParameter>("Periodic Timer Offset MUI");
-            var datatd = m_periodicTimerOffsetMUISave;
 
             // add preMUIOffset into m_periodicTimerOffsetMUISave (Two types of Timer setting MUI/SCPI)
-            datatd.Value += preMUIOffset.Value;
+            m_periodicTimerOffsetMUISave.Value += preMUIOffset.Value;
 
             // reset preMUIOffset
             preMUIOffset.Value = 0.0;
