@@ -97,20 +97,20 @@ namespace Agilent.SA.Application.CDMA1XEVDO
         private void On_SubType01Button_Clicked(object sender, EventArgs e)
         {
             // SafeGet may give null for a missing key, and the assignment below would then throw.
-            var theButton = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Physical Layer SubType");
-            theButton.Value = Enum_CDMA1XEVDO_Mode_PhysicalLayerSubType.SubType01;
+            var physicalLayerSubType = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Physical Layer SubType");
+            physicalLayerSubType.Value = Enum_CDMA1XEVDO_Mode_PhysicalLayerSubType.SubType01;
             Previous();
         }
         private void On_SubType2Button_Clicked(object sender, EventArgs e)
         {
-            var theButton = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Physical Layer SubType");
-            theButton.Value = Enum_CDMA1XEVDO_Mode_PhysicalLayerSubType.SubType2;
+            var physicalLayerSubType = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Physical Layer SubType");
+            physicalLayerSubType.Value = Enum_CDMA1XEVDO_Mode_PhysicalLayerSubType.SubType2;
             Previous();
         }
         private void On_SubType3Button_Clicked(object sender, EventArgs e)
         {
-            var theButton = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Physical Layer SubType");
-            theButton.Value = Enum_CDMA1XEVDO_Mode_PhysicalLayerSubType.SubType3;
+            var physicalLayerSubType = _dataDictionary.SafeGet<IEnumParameter>("CDMA1XEVDO_Mode_Physical Layer SubType");
+            physicalLayerSubType.Value = Enum_CDMA1XEVDO_Mode_PhysicalLayerSubType.SubType3;
             Previous();
         }
 	#endregion

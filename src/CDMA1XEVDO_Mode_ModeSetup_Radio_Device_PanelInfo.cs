@@ -82,16 +82,16 @@ namespace Agilent.SA.Application.CDMA1XEVDO
         {
             // The direct cast throws if the entry is missing or of another enum type, unlike the
             // SafeGet lookups in the other menus.
-            var theButton = (IEnumParameter<Agilent.SA.Types.RadioDevice>)(_dataDictionary["Radio Device"]);
-            theButton.Value = Agilent.SA.Types.RadioDevice.BTS;
+            var radioDevice = (IEnumParameter<Agilent.SA.Types.RadioDevice>)(_dataDictionary["Radio Device"]);
+            radioDevice.Value = Agilent.SA.Types.RadioDevice.BTS;
             // Goes back one menu level right after the value is set, so picking a device also
             // closes this menu.
             Previous();
         }
         private void On_MSRevButton_Clicked(object sender, EventArgs e)
         {
-            var theButton = (IEnumParameter<Agilent.SA.Types.RadioDevice>)(_dataDictionary["Radio Device"]);
-            theButton.Value = Agilent.SA.Types.RadioDevice.MS;
+            var radioDevice = (IEnumParameter<Agilent.SA.Types.RadioDevice>)(_dataDictionary["Radio Device"]);
+            radioDevice.Value = Agilent.SA.Types.RadioDevice.MS;
             Previous();
         }
     #endregion

@@ -458,10 +458,10 @@ namespace Agilent.SA.Application.CDMA1XEVDO
 
         private void AddRLRhoCdma1xev(string appVer)
         {
-            var cdp1xevdoMeasConfig = new MeasConfig();
-            cdp1xevdoMeasConfig.SupportBBIQ = true;
+            var rlRho1xevMeasConfig = new MeasConfig();
+            rlRho1xevMeasConfig.SupportBBIQ = true;
 
-            m_RLRhoCdma1xev = new RLRhoCdma1xevMeasurement ("TRHO", this, cdp1xevdoMeasConfig);
+            m_RLRhoCdma1xev = new RLRhoCdma1xevMeasurement ("TRHO", this, rlRho1xevMeasConfig);
             m_RLRhoCdma1xev.ConstructRelationWithMac ("Cdma1xev." + appVer);
             AddMeasurement(m_RLRhoCdma1xev);
         }
@@ -788,14 +788,14 @@ namespace Agilent.SA.Application.CDMA1XEVDO
                     new DataElement[0]
                     );
 
-            var commandArray = new ScpiCommand(PreDefinedOICommandParams, commandUIAction);
+            var scpiCommand = new ScpiCommand(PreDefinedOICommandParams, commandUIAction);
             // The query takes no input parameters and returns one enum parameter, the current
             // pre-defined interval/offset.
-            var queryArray = new ScpiQuery(new ScpiParameter[] { }, queryUIAction, new ScpiParameter[] { enumParameter });
+            var scpiQuery = new ScpiQuery(new ScpiParameter[] { }, queryUIAction, new ScpiParameter[] { enumParameter });
             var sense = FindOrCreateScpiNode(theTree.Root, "[:SENSe]");
             // This adds "STYPe" under [:SENSe], found or created, as a command/query pair driven
             // by PredefinedOICommand and PredefinedOIQuery.
-            var scpiPreDefinedIO = new ScpiNode("STYPe", commandArray, queryArray);
+            var scpiPreDefinedIO = new ScpiNode("STYPe", scpiCommand, scpiQuery);
             sense.AddChild(scpiPreDefinedIO);
 
             MmemCapturedScpiNode.AddScpiMmemCapturedNode(theTree);
