@@ -24,7 +24,7 @@ namespace Cdma1xevdoMode.Tests
         private const string PreDefinedIO = "CDMA1XEVDO_Mode_Pre-Defined Interval/Offset";
 
         [Fact]
-        public void J1_StartAddsTheMeasurementsAndTheModeParameters()
+        public void StartAddsTheMeasurementsAndTheModeParameters()
         {
             var host = TestHost.Start();
 
@@ -52,7 +52,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J2_DisplayHasAViewPerMeasurementAndRegistersItsPanels()
+        public void DisplayHasAViewPerMeasurementAndRegistersItsPanels()
         {
             var host = TestHost.Start("SEM");
             var display = host.Display;
@@ -73,7 +73,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J3_ModeSetupShowsRadioDemodAndRestoreModeDefaults()
+        public void ModeSetupShowsRadioDemodAndRestoreModeDefaults()
         {
             var menu = TestHost.Start().Type("modesetup");
 
@@ -83,7 +83,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J4_ChoosingTheRadioDeviceSetsItAndTheExternalGainSelection()
+        public void ChoosingTheRadioDeviceSetsItAndTheExternalGainSelection()
         {
             var host = TestHost.Start();
 
@@ -102,7 +102,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J5_ChoosingAPreDefinedIntervalSetsItAndChecksItsKey()
+        public void ChoosingAPreDefinedIntervalSetsItAndChecksItsKey()
         {
             var host = TestHost.Start();
 
@@ -117,7 +117,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J6_StypeCommandSetsTheIntervalAndFlipsTheResetFlag()
+        public void StypeCommandSetsTheIntervalAndFlipsTheResetFlag()
         {
             var host = TestHost.Start();
 
@@ -129,7 +129,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J7_ChoosingThePhysicalLayerSubTypeSetsItAndItsReadback()
+        public void ChoosingThePhysicalLayerSubTypeSetsItAndItsReadback()
         {
             var host = TestHost.Start();
 
@@ -142,7 +142,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J8_DataSourceIsSetByScpiAndShownInTheInputOutputMenu()
+        public void DataSourceIsSetByScpiAndShownInTheInputOutputMenu()
         {
             var host = TestHost.Start();
 
@@ -155,7 +155,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J9_StoreFillsTheCaptureBufferFromTheWaveformMeasurement()
+        public void StoreFillsTheCaptureBufferFromTheWaveformMeasurement()
         {
             var host = TestHost.Start("WAV");
 
@@ -166,7 +166,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J10_PresetEnablesTheAttenuatorAndMarksThePreampNotEquipped()
+        public void PresetEnablesTheAttenuatorAndMarksThePreampNotEquipped()
         {
             var host = TestHost.Start();
             host.Get<IBooleanParameter>("Electrical Atten State").Enabled = false;
@@ -179,7 +179,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J11_PeriodicTimerOffsetResetAddsTheMenuOffsetIn()
+        public void PeriodicTimerOffsetResetAddsTheMenuOffsetIn()
         {
             var host = TestHost.Start();
             host.Type("set Periodic Timer Offset 0.25", "set Periodic Timer Offset MUI 0.5");
@@ -191,7 +191,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J12_PreselectorCenterRunsByScpiAndByAction()
+        public void PreselectorCenterRunsByScpiAndByAction()
         {
             var host = TestHost.Start();
             var before = CommonPreselectorCenter.CenterCount;
@@ -203,7 +203,7 @@ namespace Cdma1xevdoMode.Tests
         }
 
         [Fact]
-        public void J13_LeavingTheModeReleasesTheBufferAndUnhooksItsHandlers()
+        public void LeavingTheModeReleasesTheBufferAndUnhooksItsHandlers()
         {
             var other = TestHost.Start();
             var host = TestHost.Start("WAV");
